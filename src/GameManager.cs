@@ -111,6 +111,8 @@ public class GameManager : MonoBehaviour {
 			Time.timeScale = 1;
 		}
 		MenuController.instance.SendGAnalyse();//Analytics START
+		santasAchievmenz = PlayerPrefs.GetInt("santaachiv");
+		grinchAchievments = PlayerPrefs.GetInt("grinchachiv");
 		uiManager = GameObject.FindGameObjectWithTag("GUIManager").GetComponent<GameUIManager>();
 		
 		//Scores und Message Boxen werden hier eingefacht
@@ -271,9 +273,7 @@ public class GameManager : MonoBehaviour {
 		
 		if(collider.gameObject.tag == "MoneyBonus"){
 			StartCoroutine(MoneyAmountBoardAnimation());
-			// Looks up the first MoneyBonus by tag rather than the collider itself; with several
-			// bonuses in the scene, the amount may come from a different one.
-			MoneyBonus moneyBonus = GameObject.FindGameObjectWithTag("MoneyBonus").GetComponent<MoneyBonus>();
+			MoneyBonus moneyBonus = collider.gameObject.GetComponent<MoneyBonus>();
 			uiManager.myMoney += moneyBonus.money;
 			// Einstieg zur Datenbank
 			SIS.DBManager.IncreaseFunds("coins", moneyBonus.money);
@@ -312,7 +312,7 @@ public class GameManager : MonoBehaviour {
 	private void GetStars(){
 		
 		// Bands: up to 10 s gives 3 stars and 500, up to 20 s gives 2 and 250, otherwise 1 and
-		// 100. Times between 10 and 10.01 or between 20 and 20.01 match no band.
+		// 100.
 		if(gameTime <= 10) { //10 Sekunden
 			GiveCoinsEarned(500);
 			
@@ -323,7 +323,7 @@ public class GameManager : MonoBehaviour {
 			MarkLevelCompleted();
 		}
 		
-		if(gameTime >= 10.01f && gameTime <= 20) { //zwischen 10 und 20 Sekunden
+		if(gameTime > 10 && gameTime <= 20) { //zwischen 10 und 20 Sekunden
 			GiveCoinsEarned(250);
 
 			star_1.SetActive(true);
@@ -332,7 +332,7 @@ public class GameManager : MonoBehaviour {
 			MarkLevelCompleted();
 		}
 		
-		if(gameTime >= 20.01f) { //über 20 Sekunden
+		if(gameTime > 20) { //über 20 Sekunden
 			GiveCoinsEarned(100);
 			star_1.SetActive(true);
 			EarnStar("star_1");
@@ -368,10 +368,6 @@ public class GameManager : MonoBehaviour {
 
 	//Prüfen der Bedingung für ein Achievment und setzen in die PlayerPrefs
 	public void CheckAndSaveAchievments(){
-		// The in-memory counters are overwritten by the saved values, so the increment made by the
-		// caller is lost before the comparison.
-		santasAchievmenz = PlayerPrefs.GetInt("santaachiv");
-		grinchAchievments = PlayerPrefs.GetInt("grinchachiv");
 		// Exact equality unlocks only when the counter lands on the threshold; a value that skips
 		// past it never unlocks.
 		if(santasAchievmenz == 15){

@@ -327,11 +327,11 @@ public class GameUIManager : MonoBehaviour {
 	}
 
 	public void AchievmentsListOpen(){
-
+		MenuController.instance.OpenAchievmentsBoard ();
 	}
 
 	public void WorldLeaderboardOpen(){
-
+		MenuController.instance.OpenLeaderboardsBoard ();
 	}
 
     public void AccountBalanceOpen(){

@@ -40,6 +40,9 @@ namespace SIS {
 				}
 			}
 			
+			// Both saved counts are read first, so saving one power-up keeps the other.
+			acCheat = PlayerPrefs.GetInt ("autocomplete");
+			rudiCheat = PlayerPrefs.GetInt ("freezeRudolph");
 			// An id with no case here grants nothing and shows no message.
 			switch(id) {
 				case "coins":

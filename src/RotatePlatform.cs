@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class RotatePlatform : MonoBehaviour {
+	public static bool isCheatingRotatePlatform;
+}

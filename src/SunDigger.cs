@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SunDigger : MonoBehaviour {
+	public static bool cheatACIson;
+}
