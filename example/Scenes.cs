@@ -5,7 +5,7 @@ using UnityEngine;
 /// The scenes Unity would load, built in code with the game's own components. Make fills each empty
 /// inspector reference with an object of its own, as the scene file would: a GameObject or
 /// Transform field gets a board with a TweenPosition (GameObjects start hidden), any other
-/// component field an object holding that component.
+/// component field an object holding that component. Tweens start stopped, as scenes keep them.
 /// </summary>
 public static class Scenes {
 	public static T Make<T>(string name = null, string tag = "Untagged") where T : Component, new() {
@@ -15,12 +15,14 @@ public static class Scenes {
 			if (f.GetValue(component) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
 			if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform)) {
 				GameObject board = new GameObject(f.Name);
-				board.AddComponent<TweenPosition>();
+				board.AddComponent<TweenPosition>().enabled = false;
 				board.SetActive(f.FieldType == typeof(Transform));
 				f.SetValue(component, f.FieldType == typeof(Transform) ? board.transform : board);
 			} else if (typeof(Component).IsAssignableFrom(f.FieldType)) {
 				MethodInfo add = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(f.FieldType);
-				f.SetValue(component, add.Invoke(new GameObject(f.Name), null));
+				object made = add.Invoke(new GameObject(f.Name), null);
+				if (made is UITweener tween) tween.enabled = false;
+				f.SetValue(component, made);
 			}
 		}
 		return component;
