@@ -32,4 +32,4 @@ Console.WriteLine("Profile: star_3 " + MadLevelProfile.GetLevelBoolean("World201
 Console.WriteLine("== Next level");
 ui.NextLevel();
 Host.Step();
-Console.WriteLine("Scene: " + SceneManager.GetActiveScene().name);
+Console.WriteLine("Funds: " + SIS.DBManager.GetFunds("coins") + ", scene: " + SceneManager.GetActiveScene().name);

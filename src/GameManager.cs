@@ -302,11 +302,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	private void GiveCoinsEarned( int amount ) {
-		// Coins are granted only if the level was already completed before this run; GetStars
-		// calls this before MarkLevelCompleted, so a first clear gives 0.
-		if ( MadLevelManager.MadLevelProfile.IsCompleted ( MadLevelManager.MadLevel.currentLevelName, false ) ) {
-			curCoins = amount;
-		}
+		curCoins = amount;
 	}
 	
 	private void GetStars(){

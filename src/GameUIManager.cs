@@ -108,6 +108,7 @@ public class GameUIManager : MonoBehaviour {
 				StartCoroutine (StartTutorial ());
 			} else {
 				tutorialContainer.SetActive (false);                	// deactivate tutorial indicatorboard
+				Click.turnOn = true;
 			}
 		} else {
 			// Without a tutorial nothing else turns clicking on, so input is enabled here.

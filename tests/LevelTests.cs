@@ -34,8 +34,8 @@ public class LevelTests : GameTest {
 		Assert.True(MadLevelProfile.GetLevelBoolean("World2013_Level01", "star_3"));
 		Assert.True(MadLevelProfile.IsCompleted("World2013_Level01", false));
 		Assert.Equal("0:04", ui.gameTime.text);
-		Assert.Equal("0 $", ui.virtualMoney.text);
-		Assert.True(Logged("Sound laugh") && Logged("Sound bells") && Logged("score 3 to KTG Best Players"));
+		Assert.Equal("500 $", ui.virtualMoney.text);
+		Assert.True(Logged("Sound laugh") && Logged("Sound bells") && Logged("score 503 to KTG Best Players"));
 		Assert.False(Click.turnOn);
 	}
 
@@ -43,8 +43,7 @@ public class LevelTests : GameTest {
 	[InlineData(10f, 3, 500)]
 	[InlineData(10.005f, 2, 250)]
 	[InlineData(20.005f, 1, 100)]
-	public void StarBandsMeetAndAReplayPays(float seconds, int stars, int coins) {
-		MadLevelProfile.SetCompleted("World2013_Level01", true);
+	public void StarBandsMeetAndAFirstClearPays(float seconds, int stars, int coins) {
 		Level(grinches: 1, step: false);
 		Host.Step(seconds);
 		Fall(Tagged("bad")[0]);
@@ -247,10 +246,10 @@ public class LevelTests : GameTest {
 	}
 
 	[Fact]
-	public void TutorialPlaysItsStepsOnceThenIsSavedAsSeen() {
+	public void TutorialPlaysItsStepsOnceThenIsSavedAsSeenAndTheReplayIsPlayable() {
 		GameObject step = null;
 		for (int visit = 0; visit < 2; visit++) {
-			Level(step: false);
+			Level(grinches: 1, step: false);
 			step = new GameObject("Step");
 			step.SetActive(false);
 			ui.hasTutorial = true;
@@ -264,6 +263,11 @@ public class LevelTests : GameTest {
 			Host.Run(2.5f);
 			Assert.True(Click.turnOn);
 			Assert.True(PlayerPrefs.HasKey("tutorial1"));
+			Tagged("blue")[0].SendMessage("OnMouseDown");
+			Host.Run(0.12f);
+			Assert.Single(Tagged("blue"));
+			Fall(Tagged("bad")[0]);
+			ui.RestartLevel();
 		}
 	}
 
@@ -271,11 +275,11 @@ public class LevelTests : GameTest {
 	[InlineData("World2013_Level01", "World2013_Level02")]
 	[InlineData("World2013_Level10", "Congratulation")]
 	public void NextLevelPaysTheCoinsAndLoadsTheNextLevelOfTheWorld(string level, string next) {
-		MadLevelProfile.SetCompleted(level, true);
 		Level(grinches: 1, level: level);
 		Fall(Tagged("bad")[0]);
 		ui.NextLevel();
 		Assert.Equal(500, DBManager.GetFunds("coins"));
+		Assert.Equal(500, PlayerPrefs.GetInt("virtualMoney"));
 		Assert.Equal(next, Scene());
 	}
 
@@ -303,7 +307,6 @@ public class LevelTests : GameTest {
 
 	[Fact]
 	public void FinishedVideoDoublesTheCoinsPaidOnceWhenTheBoardCloses() {
-		MadLevelProfile.SetCompleted("World2013_Level01", true);
 		Level(grinches: 1);
 		Fall(Tagged("bad")[0]);
 		ui.ShowBonusVideo();

@@ -141,6 +141,8 @@ public class MenuTests : GameTest {
 
 	[Theory]
 	[InlineData("coins", 5070, 2, 3)]
+	[InlineData("coin_pack", 11070, 2, 3)]
+	[InlineData("big_coin_pack", 20070, 2, 3)]
 	[InlineData("huge_coin_pack", 50070, 2, 3)]
 	[InlineData("autocomplete_2", 70, 5, 3)]
 	[InlineData("rudighost_3", 70, 2, 8)]
@@ -150,10 +152,12 @@ public class MenuTests : GameTest {
 		PlayerPrefs.SetInt("autocomplete", 2);
 		PlayerPrefs.SetInt("freezeRudolph", 3);
 		Menu();
+		Scenes.Make<ShopManager>();
 		IAPListener listener = new GameObject("Store").AddComponent<IAPListener>();
 		Host.Step();
 		listener.HandleSuccessfulPurchase(id);
 		Assert.Equal(coins, DBManager.GetFunds("coins"));
+		Assert.Equal(coins > 70, Logged("Shop message: " + (coins - 70) + " coins were added"));
 		Assert.Equal(autocomplete, PlayerPrefs.GetInt("autocomplete"));
 		Assert.Equal(freeze, PlayerPrefs.GetInt("freezeRudolph"));
 	}

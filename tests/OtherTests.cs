@@ -146,6 +146,7 @@ public class OtherTests : GameTest {
 		Assert.Equal(4f, gearForce.torque.x);
 		Assert.Equal(Color.red, ballColour.mainColor.color);
 		Assert.Equal(textColour.color, textColour.GetComponent<GUIText>().material.color);
+		Assert.Equal(new Color(10f / 255, 128f / 255, 166f / 255), textColour.color);
 		Assert.Equal(8, sort.widgetLayer);
 		Assert.True(GameObject.Find("Sparks"));
 		Host.Run(1.5f);

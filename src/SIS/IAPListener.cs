@@ -47,22 +47,22 @@ namespace SIS {
 			switch(id) {
 				case "coins":
 					DBManager.IncreaseFunds("coins", 5000);
-					ShowMessage("1000 coins were added to your balance!");
+					ShowMessage("5000 coins were added to your balance!");
 					break;
 					
 				case "coin_pack":
 					DBManager.IncreaseFunds("coins", 11000);
-					ShowMessage("2500 coins were added to your balance!");
+					ShowMessage("11000 coins were added to your balance!");
 					break;
 					
 				case "big_coin_pack":
 					DBManager.IncreaseFunds("coins", 20000);
-					ShowMessage("6000 coins were added to your balance!");
+					ShowMessage("20000 coins were added to your balance!");
 					break;
 					
 				case "huge_coin_pack":
 					DBManager.IncreaseFunds("coins", 50000);
-					ShowMessage("12000 coins were added to your balance!");
+					ShowMessage("50000 coins were added to your balance!");
 					break;
 
 				case "mega_coin_pack":
