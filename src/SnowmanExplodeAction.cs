@@ -10,9 +10,6 @@ public float contactTime = 0.5f;
 
 public static bool snowmanContact;
 
-void Start () {
-	}
-
 public void StartSnowmanAction() {
 		StartCoroutine (SnowmanActionLoop ());
 	}

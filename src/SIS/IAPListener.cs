@@ -40,7 +40,8 @@ namespace SIS {
 				}
 			}
 			
-			// Both saved counts are read first, so saving one power-up keeps the other.
+			// Both saved counts are read first (0 if the key is absent), so saving one power-up
+			// keeps the other.
 			acCheat = PlayerPrefs.GetInt ("autocomplete");
 			rudiCheat = PlayerPrefs.GetInt ("freezeRudolph");
 			// An id with no case here grants nothing and shows no message.
@@ -79,23 +80,19 @@ namespace SIS {
 					break;
 					
 				case "autocomplete_1":
-					// The stored count is 0 if the key is absent. For example, 2 stored plus
-					// autocomplete_2 passes 5.
-					acCheat = PlayerPrefs.GetInt ("autocomplete");
+					// For example, 2 stored plus autocomplete_2 passes 5.
 					acCheat += 1;
 					MenuController.instance.SetCheatsClicks (acCheat, rudiCheat);
 					ShowMessage("Autocomplete Cheat were added to your inventory!");
 					break;
 					
 				case "autocomplete_2":
-					acCheat = PlayerPrefs.GetInt ("autocomplete");
 					acCheat += 3;
 					MenuController.instance.SetCheatsClicks (acCheat, rudiCheat);
 					ShowMessage("Autocomplete Cheats were added to your inventory!");
 					break;
 					
 				case "autocomplete_3":
-					acCheat = PlayerPrefs.GetInt ("autocomplete");
 					acCheat += 5;
 					MenuController.instance.SetCheatsClicks (acCheat, rudiCheat);
 					ShowMessage("Autocomplete Cheats were added to your inventory!");
@@ -106,21 +103,18 @@ namespace SIS {
 					break;
 
 				case "rudighost_1":
-					rudiCheat = PlayerPrefs.GetInt ("freezeRudolph");
 					rudiCheat += 1;
 					MenuController.instance.SetCheatsClicks (acCheat, rudiCheat);
 					ShowMessage("Rudolph Ghost Cheat were added to your inventory!");
 					break;
 
 				case "rudighost_2":
-					rudiCheat = PlayerPrefs.GetInt ("freezeRudolph");
 					rudiCheat += 3;
 					MenuController.instance.SetCheatsClicks (acCheat, rudiCheat);
 					ShowMessage("Rudolph Ghost Cheats were added to your inventory!");
 					break;
 
 				case "rudighost_3":
-					rudiCheat = PlayerPrefs.GetInt ("freezeRudolph");
 					rudiCheat += 5;
 					MenuController.instance.SetCheatsClicks (acCheat, rudiCheat);
 					ShowMessage("Rudolph Ghost Cheats were added to your inventory!");
