@@ -26,7 +26,8 @@ void FixedUpdate () {
 	}
 	}
 public void StartCandyCaneAction() {
-		// Every call starts its own 3.5 s timer, and an earlier timer can end a later spin early.
+		// A new call restarts the 3.5 s timer, so an earlier timer cannot end a later spin early.
+		StopAllCoroutines ();
 		StartCoroutine (CandyCaneActionLoop ());
 	}
 	IEnumerator CandyCaneActionLoop() {

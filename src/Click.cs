@@ -6,6 +6,7 @@ public class Click : MonoBehaviour
 
 	public bool santaClick = false;
 	public static bool turnOn = true;
+	private bool clicked;
 	
 	private GameManager gameManager;
 	// Use this for initialization
@@ -30,8 +31,9 @@ public class Click : MonoBehaviour
 	IEnumerator ClickIt()
 	{
 		// While turnOn is false, clicks do nothing and the object is not destroyed.
-		if(turnOn == true)
+		if(turnOn == true && !clicked)
 		{
+		clicked = true;
 		if(santaClick == true)
 		{
 			--GameManager.santas;	

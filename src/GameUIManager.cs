@@ -442,6 +442,10 @@ public class GameUIManager : MonoBehaviour {
     private IEnumerator ResultFinish()											// open bonus board if ads vide finished  
 	{
 		MenuController.instance.OpenAnimationBoard (messageBoardAni);
+		isBonusUsed = true;
+		// Doubled coins, e.g. 15 level coins give 30; paid out when the bonus board is closed.
+		videoBonusMoney = gameManager.curCoins;                                 // set x2 money!
+		videoBonusMoney     *= 2;
 		// Disabled for every result, so the video can be tried once per scene.
 		videoBonusBtn.isEnabled = false;
 		videoBonusBtnLabel.text = "Not Available";
@@ -450,10 +454,6 @@ public class GameUIManager : MonoBehaviour {
 		videoBonusMessage.color = Color.green;
 
 		yield return new WaitForSeconds (0.5f);
-		isBonusUsed = true;
-		// Doubled coins, e.g. 15 level coins give 30; paid out when the bonus board is closed.
-		videoBonusMoney = gameManager.curCoins;                                 // set x2 money!
-		videoBonusMoney     *= 2;
 
 		virtualMoney.text = videoBonusMoney.ToString();
 		

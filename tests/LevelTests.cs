@@ -305,16 +305,19 @@ public class LevelTests : GameTest {
 		Assert.Equal("World2013_Level01", Scene());
 	}
 
-	[Fact]
-	public void FinishedVideoDoublesTheCoinsPaidOnceWhenTheBoardCloses() {
+	[Theory]
+	[InlineData(1.1f)]
+	[InlineData(0.2f)]
+	public void FinishedVideoDoublesTheCoinsPaidOnceWhenTheBoardCloses(float closeAfter) {
 		Level(grinches: 1);
 		Fall(Tagged("bad")[0]);
 		ui.ShowBonusVideo();
+		Host.Run(closeAfter);
+		ui.CloseBonusMessageBoard();
 		Host.Run(1.1f);
 		Assert.Equal("1000", ui.virtualMoney.text);
 		Assert.True(ui.doubleBonusCheck.activeSelf);
 		Assert.False(ui.videoBonusBtn.isEnabled);
-		ui.CloseBonusMessageBoard();
 		ui.NextLevel();
 		Assert.Equal(1000, DBManager.GetFunds("coins"));
 	}
