@@ -12,7 +12,7 @@ public class Click : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{	
-		gameManager = (GameObject.FindGameObjectWithTag("GameManager")).GetComponent<GameManager>();
+		gameManager = GameObject.FindGameObjectWithTag("GameManager").GetComponent<GameManager>();
 	}
 	
 	// Update is called once per frame

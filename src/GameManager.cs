@@ -118,9 +118,9 @@ public class GameManager : MonoBehaviour {
 		//Scores und Message Boxen werden hier eingefacht
 		scoreBoardAni = scoreBoard.GetComponent<TweenPosition>();
 		bonusBoardAni = bonusBoard.GetComponent<TweenPosition>();
-		totalCoinAmountAni = (gameCoinAmountBoard.GetComponent<TweenPosition>());
-		socialBoardAni = (socialBoard.GetComponent<TweenPosition>());
-		playserviceBoardAni = (playserviceBoard.GetComponent<TweenPosition>());
+		totalCoinAmountAni = gameCoinAmountBoard.GetComponent<TweenPosition>();
+		socialBoardAni = socialBoard.GetComponent<TweenPosition>();
+		playserviceBoardAni = playserviceBoard.GetComponent<TweenPosition>();
 		
 		//WinBoards
 		winBoardAni = winScreen.GetComponent<TweenPosition>();
@@ -255,7 +255,7 @@ public class GameManager : MonoBehaviour {
 		if(collider.gameObject.tag == "ChristmasStar")
 		{
 			SnowmanExplodeAction snowmanAction = GameObject.FindGameObjectWithTag("SnowmanAction").GetComponent<SnowmanExplodeAction>();
-			snowmanAction .StartSnowmanAction();
+			snowmanAction.StartSnowmanAction();
 			Destroy(collider.gameObject);
 		}
 		if(collider.gameObject.tag == "snowmen")
@@ -480,7 +480,7 @@ public class GameManager : MonoBehaviour {
 			// falling rudolph cannot cause a loss.
 			rudolph.tag = string.Empty;
 			//setzt den Rudolph in einen transparenten Modus.
-			rudolph.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 0.6f);;// Farbe wird geändert.
+			rudolph.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 0.6f);// Farbe wird geändert.
 		}
 	}
 	
