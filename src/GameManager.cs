@@ -238,8 +238,8 @@ public class GameManager : MonoBehaviour {
 		if(collider.gameObject.tag == "CandyCaneGift")
 		{
 			//Action muss gestartet werden wenn das Geschenk getroffen wird.
-			CandyCaneAction heaveyGift = GameObject.Find("CandyCane_Action").GetComponent<CandyCaneAction>();
-			heaveyGift.SendMessage("StartCandyCaneAction", SendMessageOptions.DontRequireReceiver);
+			CandyCaneAction candyCaneAction = GameObject.Find("CandyCane_Action").GetComponent<CandyCaneAction>();
+			candyCaneAction.SendMessage("StartCandyCaneAction", SendMessageOptions.DontRequireReceiver);
 			Destroy(collider.gameObject);
 		}
 		
